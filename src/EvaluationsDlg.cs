@@ -80,7 +80,7 @@ namespace CALVIFEN
                
                 // Matching is exact and case-sensitive. Any other value, including null or a
                 // regional form such as "fr-FR", falls through to the English texts.
-                if (this._language == "de")
+                if (this._language == "nl")
                 {
                     this.Text = "Evaluaties versie";
                     this.label1.Text = "Bedankt voor het kiezen";

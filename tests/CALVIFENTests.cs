@@ -175,4 +175,71 @@ public class CALVIFENTests : IDisposable
 		Assert.Single(Answering(() => Call("LoadStore", fileName)));
 		Assert.Equal(7, Field<TreeView>("treeView1").Nodes.Count);
 	}
+
+	[Fact]
+	public void ConvertWritesEachCheckedFolderOnceWithItsItems()
+	{
+		LoadStore();
+		Node(Field<TreeView>("treeViewCalendar"), "Calendar").Checked = true;
+		Node(Field<TreeView>("treeView1"), "Calendar").Checked = true;
+		Node(Field<TreeView>("treeViewMails"), "Inbox/Projects").Checked = true;
+		string fileName = Path.Combine(folder, "converted.pst");
+		Assert.Single(Answering(() => Call("ExportFolders", Call("CheckedFolders"), fileName)));
+		StoreFolder root = StoreFolder.Open(fileName);
+		Assert.Equal(new[] { "Calendar", "Inbox" }, root.SubFolders.Select(sub => sub.Name).OrderBy(name => name));
+		Assert.Equal(new[] { "Calendar item" }, root.SubFolders.Single(sub => sub.Name == "Calendar").Messages.Select(message => message.Subject));
+		StoreFolder inbox = root.SubFolders.Single(sub => sub.Name == "Inbox");
+		Assert.Empty(inbox.Messages);
+		MimeMessage plan = inbox.SubFolders.Single().Messages.Single();
+		Assert.Equal(("Plan", "ann@example.com", "plan.txt"), (plan.Subject, plan.From.Mailboxes.Single().Address, plan.Attachments.OfType<MimePart>().Single().FileName));
+	}
+
+	[Fact]
+	public void ConvertWithNoStoreOrNothingCheckedOnlyGivesAMessage()
+	{
+		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripButton2_Click", null, EventArgs.Empty)));
+		LoadStore();
+		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripButton2_Click", null, EventArgs.Empty)));
+	}
+
+	/// <summary>The local Dovecot that tests/run starts (stubs/dovecot).</summary>
+	private static ImapClient Dovecot(string password = "secret")
+	{
+		ImapClient client = new ImapClient();
+		client.Connect("127.0.0.1", 1143, MailKit.Security.SecureSocketOptions.Auto);
+		client.Authenticate("test@calvifen.example", password);
+		return client;
+	}
+
+	private void UploadCheckedFolders(string password)
+	{
+		LoadStore();
+		Node(Field<TreeView>("treeViewCalendar"), "Calendar").Checked = true;
+		Node(Field<TreeView>("treeViewMails"), "Inbox/Projects").Checked = true;
+		using ImapClient client = Dovecot();
+		foreach (IMailFolder old in client.GetFolder(client.PersonalNamespaces[0]).GetSubfolders().Concat(client.Inbox.GetSubfolders()).Where(sub => sub.Name != "INBOX"))
+			old.Delete();
+		Assert.Single(Answering(() => Call("UploadFolders", Call("CheckedFolders"), "127.0.0.1", 1143, "test@calvifen.example", password)));
+	}
+
+	[Fact]
+	public void UploadCreatesTheCheckedFoldersWithTheirItems()
+	{
+		UploadCheckedFolders("secret");
+		using ImapClient client = Dovecot();
+		IMailFolder calendar = client.GetFolder(client.PersonalNamespaces[0]).GetSubfolder("Calendar");
+		calendar.Open(FolderAccess.ReadOnly);
+		Assert.Equal("Calendar item", calendar.GetMessage(0).Subject);
+		IMailFolder projects = client.Inbox.GetSubfolder("Projects");
+		projects.Open(FolderAccess.ReadOnly);
+		Assert.Equal(new[] { "Plan" }, Enumerable.Range(0, projects.Count).Select(index => projects.GetMessage(index).Subject));
+	}
+
+	[Fact]
+	public void UploadWithAWrongPasswordIsRefusedAndUploadsNothing()
+	{
+		UploadCheckedFolders("wrong");
+		using ImapClient client = Dovecot();
+		Assert.DoesNotContain(client.GetFolder(client.PersonalNamespaces[0]).GetSubfolders(), sub => sub.Name == "Calendar");
+	}
 }

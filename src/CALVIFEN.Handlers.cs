@@ -349,7 +349,7 @@ public partial class CALVIFEN
 		List<StoreFolder> folders = Trees.SelectMany(tree => CheckedNodes(tree.Nodes)).Select(node => (StoreFolder)node.Tag).Distinct().ToList();
 		if (folders.Count == 0)
 		{
-			MessageBox.Show("Please check the folders to take.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			MessageBox.Show("Please check the folders to convert or upload.", Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			return null;
 		}
 		return folders;

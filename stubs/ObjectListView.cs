@@ -28,7 +28,7 @@ public class OLVColumn : ColumnHeader
 
 public class ObjectListView : ListView, ISupportInitialize
 {
-	public enum ColumnSelectBehaviour { None, InlineMenu, Submenu, ModelDialog }
+	public enum ColumnSelectBehaviour { Submenu }
 
 	private List<object> objects = new List<object>();
 
@@ -53,8 +53,6 @@ public class ObjectListView : ListView, ISupportInitialize
 	public ColumnSelectBehaviour SelectColumnsOnRightClickBehaviour { get; set; }
 	public bool ShowImagesOnSubItems { get; set; }
 	public bool UseSubItemCheckBoxes { get; set; }
-
-	public IList Objects => objects;
 
 	public object SelectedObject => SelectedIndices.Count == 1 ? objects[SelectedIndices[0]] : null;
 

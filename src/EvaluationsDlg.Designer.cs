@@ -116,7 +116,7 @@ namespace CALVIFEN
             this.EvaClose.Text = "Close";
             this.EvaClose.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.EvaClose.UseVisualStyleBackColor = false;
-            this.EvaClose.Click += new EventHandler(this.button3_Click);
+            this.EvaClose.Click += new EventHandler(this.EvaClose_Click);
             // 
             // EvaBuyNow
             // 
@@ -131,7 +131,7 @@ namespace CALVIFEN
             this.EvaBuyNow.Text = "Buy Now";
             this.EvaBuyNow.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.EvaBuyNow.UseVisualStyleBackColor = false;
-            this.EvaBuyNow.Click += new EventHandler(this.button2_Click);
+            this.EvaBuyNow.Click += new EventHandler(this.EvaBuyNow_Click);
             // 
             // EvaNext
             // 
@@ -147,7 +147,7 @@ namespace CALVIFEN
             this.EvaNext.Text = "Continue";
             this.EvaNext.TextImageRelation = TextImageRelation.TextBeforeImage;
             this.EvaNext.UseVisualStyleBackColor = false;
-            this.EvaNext.Click += new EventHandler(this.button1_Click);
+            this.EvaNext.Click += new EventHandler(this.EvaNext_Click);
             // 
             // EvaActivate
             // 
@@ -162,7 +162,7 @@ namespace CALVIFEN
             this.EvaActivate.Text = "Activate Now";
             this.EvaActivate.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.EvaActivate.UseVisualStyleBackColor = false;
-            this.EvaActivate.Click += new EventHandler(this.button4_Click_1);
+            this.EvaActivate.Click += new EventHandler(this.EvaActivate_Click);
             // 
             // pictureBox1
             // 

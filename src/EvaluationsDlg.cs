@@ -45,7 +45,7 @@ namespace CALVIFEN
         /// Wired to the Close button, this ends the whole application, not just this dialog, so
         /// declining the trial quits the program.
         /// </summary>
-        private void button3_Click(object sender, EventArgs e)
+        private void EvaClose_Click(object sender, EventArgs e)
         {
             System.Windows.Forms.Application.Exit();
         }
@@ -53,12 +53,12 @@ namespace CALVIFEN
         /// <summary>
         /// Wired to Continue: closing only the dialog lets the caller carry on in trial mode.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void EvaNext_Click(object sender, EventArgs e)
         {
             base.Close();
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void EvaBuyNow_Click(object sender, EventArgs e)
         {
             // pd must be set before this button is clicked. An empty buy URL means no browser is
             // launched.
@@ -188,7 +188,7 @@ namespace CALVIFEN
         /// Activation leaves the dialog open unless the library reports the software as registered
         /// afterwards. With no library set, the click does nothing.
         /// </summary>
-        private void button4_Click_1(object sender, EventArgs e)
+        private void EvaActivate_Click(object sender, EventArgs e)
         {
             // Exceptions from registration are swallowed, so a failed activation simply leaves the
             // dialog showing.

@@ -36,7 +36,7 @@ public partial class CALVIFEN
 	private ToolStripSeparator toolStripSeparator2;
 	private ToolStripButton toolStripOffice365;
 	private ToolStripSeparator toolStripSeparator5;
-	private ToolStripButton toolStripButton1;
+	private ToolStripButton toolStripGmail;
 	private ToolStripSeparator toolStripSeparator6;
 	private ToolStripButton toolStripButtonBuyNow;
 	private ToolStripSeparator toolStripSeparator3;
@@ -139,7 +139,7 @@ public partial class CALVIFEN
 		Close();
 	}
 
-	private void toolStripButton5_Click(object sender, EventArgs e)
+	private void toolStripExit_Click(object sender, EventArgs e)
 	{
 		Close();
 	}
@@ -154,7 +154,7 @@ public partial class CALVIFEN
 		MessageBox.Show(Text + "\nVersion " + Application.ProductVersion, "About");
 	}
 
-	private void toolStripButton3_Click(object sender, EventArgs e)
+	private void toolStripButtonBuyNow_Click(object sender, EventArgs e)
 	{
 		if (pd.pd_buyurl != "")
 		{
@@ -162,7 +162,7 @@ public partial class CALVIFEN
 		}
 	}
 
-	private void toolStripButton4_Click(object sender, EventArgs e)
+	private void toolStripButtonActivateNow_Click(object sender, EventArgs e)
 	{
 		_licenseLib.RegisterSoftware();
 	}
@@ -187,7 +187,7 @@ public partial class CALVIFEN
 		listView1.Items.Clear();
 	}
 
-	private void toolStripButton1_Click(object sender, EventArgs e)
+	private void toolStripOpen_Click(object sender, EventArgs e)
 	{
 		using OpenFileDialog openFileDialog = new OpenFileDialog { Filter = "Outlook data files (*.ost;*.pst)|*.ost;*.pst|All files (*.*)|*.*" };
 		if (openFileDialog.ShowDialog(this) == DialogResult.OK)
@@ -198,7 +198,7 @@ public partial class CALVIFEN
 
 	private void openToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		toolStripButton1_Click(sender, e);
+		toolStripOpen_Click(sender, e);
 	}
 
 	private void LoadStore(string fileName)
@@ -393,7 +393,7 @@ public partial class CALVIFEN
 		return progressBar1.Maximum;
 	}
 
-	private void toolStripButton2_Click(object sender, EventArgs e)
+	private void toolStripConvert_Click(object sender, EventArgs e)
 	{
 		List<StoreFolder> folders = CheckedFolders();
 		if (folders == null)
@@ -409,7 +409,7 @@ public partial class CALVIFEN
 
 	private void exportMailboxToolStripMenuItem_Click(object sender, EventArgs e)
 	{
-		toolStripButton2_Click(sender, e);
+		toolStripConvert_Click(sender, e);
 	}
 
 	private void ExportFolders(List<StoreFolder> folders, string fileName)
@@ -427,12 +427,12 @@ public partial class CALVIFEN
 		MessageBox.Show(count + " items converted to " + fileName, Text, MessageBoxButtons.OK, MessageBoxIcon.Information);
 	}
 
-	private void toolStripButton1_Click_1(object sender, EventArgs e)
+	private void toolStripGmail_Click(object sender, EventArgs e)
 	{
 		UploadChecked("Gmail");
 	}
 
-	private void toolStripButton6_Click(object sender, EventArgs e)
+	private void toolStripOffice365_Click(object sender, EventArgs e)
 	{
 		UploadChecked("Office365");
 	}

@@ -31,7 +31,7 @@ public partial class CALVIFEN : Form
 		toolStripSeparator2 = new ToolStripSeparator();
 		toolStripOffice365 = new ToolStripButton();
 		toolStripSeparator5 = new ToolStripSeparator();
-		toolStripButton1 = new ToolStripButton();
+		toolStripGmail = new ToolStripButton();
 		toolStripSeparator6 = new ToolStripSeparator();
 		toolStripButtonBuyNow = new ToolStripButton();
 		toolStripSeparator3 = new ToolStripSeparator();
@@ -164,7 +164,7 @@ public partial class CALVIFEN : Form
 		toolStrip1.BackgroundImage = (Image)resources.GetObject("toolStrip1.BackgroundImage");
 		toolStrip1.Items.AddRange(new ToolStripItem[13]
 		{
-			toolStripOpen, toolStripSeparator1, toolStripConvert, toolStripSeparator2, toolStripOffice365, toolStripSeparator5, toolStripButton1, toolStripSeparator6, toolStripButtonBuyNow, toolStripSeparator3,
+			toolStripOpen, toolStripSeparator1, toolStripConvert, toolStripSeparator2, toolStripOffice365, toolStripSeparator5, toolStripGmail, toolStripSeparator6, toolStripButtonBuyNow, toolStripSeparator3,
 			toolStripButtonActivateNow, toolStripSeparator4, toolStripExit
 		});
 		toolStrip1.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
@@ -181,7 +181,7 @@ public partial class CALVIFEN : Form
 		toolStripOpen.Size = new Size(108, 64);
 		toolStripOpen.Text = "         Add File         ";
 		toolStripOpen.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripOpen.Click += new EventHandler(toolStripButton1_Click);
+		toolStripOpen.Click += new EventHandler(toolStripOpen_Click);
 		toolStripSeparator1.Name = "toolStripSeparator1";
 		toolStripSeparator1.Size = new Size(6, 67);
 		toolStripConvert.Image = (Image)resources.GetObject("toolStripConvert.Image");
@@ -191,7 +191,7 @@ public partial class CALVIFEN : Form
 		toolStripConvert.Size = new Size(107, 64);
 		toolStripConvert.Text = "         Convert         ";
 		toolStripConvert.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripConvert.Click += new EventHandler(toolStripButton2_Click);
+		toolStripConvert.Click += new EventHandler(toolStripConvert_Click);
 		toolStripSeparator2.Name = "toolStripSeparator2";
 		toolStripSeparator2.Size = new Size(6, 67);
 		toolStripOffice365.Image = (Image)resources.GetObject("toolStripOffice365.Image");
@@ -201,17 +201,17 @@ public partial class CALVIFEN : Form
 		toolStripOffice365.Size = new Size(118, 64);
 		toolStripOffice365.Text = "         Office 365         ";
 		toolStripOffice365.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripOffice365.Click += new EventHandler(toolStripButton6_Click);
+		toolStripOffice365.Click += new EventHandler(toolStripOffice365_Click);
 		toolStripSeparator5.Name = "toolStripSeparator5";
 		toolStripSeparator5.Size = new Size(6, 67);
-		toolStripButton1.Image = (Image)resources.GetObject("toolStripButton1.Image");
-		toolStripButton1.ImageScaling = ToolStripItemImageScaling.None;
-		toolStripButton1.ImageTransparentColor = Color.Magenta;
-		toolStripButton1.Name = "toolStripButton1";
-		toolStripButton1.Size = new Size(110, 64);
-		toolStripButton1.Text = "      IMAP Gmail      ";
-		toolStripButton1.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripButton1.Click += new EventHandler(toolStripButton1_Click_1);
+		toolStripGmail.Image = (Image)resources.GetObject("toolStripGmail.Image");
+		toolStripGmail.ImageScaling = ToolStripItemImageScaling.None;
+		toolStripGmail.ImageTransparentColor = Color.Magenta;
+		toolStripGmail.Name = "toolStripGmail";
+		toolStripGmail.Size = new Size(110, 64);
+		toolStripGmail.Text = "      IMAP Gmail      ";
+		toolStripGmail.TextImageRelation = TextImageRelation.ImageAboveText;
+		toolStripGmail.Click += new EventHandler(toolStripGmail_Click);
 		toolStripSeparator6.Name = "toolStripSeparator6";
 		toolStripSeparator6.Size = new Size(6, 67);
 		toolStripButtonBuyNow.Image = (Image)resources.GetObject("toolStripButtonBuyNow.Image");
@@ -221,7 +221,7 @@ public partial class CALVIFEN : Form
 		toolStripButtonBuyNow.Size = new Size(113, 64);
 		toolStripButtonBuyNow.Text = "         Buy Now         ";
 		toolStripButtonBuyNow.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripButtonBuyNow.Click += new EventHandler(toolStripButton3_Click);
+		toolStripButtonBuyNow.Click += new EventHandler(toolStripButtonBuyNow_Click);
 		toolStripSeparator3.Name = "toolStripSeparator3";
 		toolStripSeparator3.Size = new Size(6, 67);
 		toolStripButtonActivateNow.Image = (Image)resources.GetObject("toolStripButtonActivateNow.Image");
@@ -231,7 +231,7 @@ public partial class CALVIFEN : Form
 		toolStripButtonActivateNow.Size = new Size(119, 64);
 		toolStripButtonActivateNow.Text = "         Activation         ";
 		toolStripButtonActivateNow.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripButtonActivateNow.Click += new EventHandler(toolStripButton4_Click);
+		toolStripButtonActivateNow.Click += new EventHandler(toolStripButtonActivateNow_Click);
 		toolStripSeparator4.Name = "toolStripSeparator4";
 		toolStripSeparator4.Size = new Size(6, 67);
 		toolStripExit.Image = (Image)resources.GetObject("toolStripExit.Image");
@@ -241,7 +241,7 @@ public partial class CALVIFEN : Form
 		toolStripExit.Size = new Size(84, 64);
 		toolStripExit.Text = "         Exit         ";
 		toolStripExit.TextImageRelation = TextImageRelation.ImageAboveText;
-		toolStripExit.Click += new EventHandler(toolStripButton5_Click);
+		toolStripExit.Click += new EventHandler(toolStripExit_Click);
 		statusStrip1.Items.AddRange(new ToolStripItem[2] { progressBar1, toolStripStatusL1 });
 		statusStrip1.Location = new Point(0, 677);
 		statusStrip1.Name = "statusStrip1";

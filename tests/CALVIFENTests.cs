@@ -197,9 +197,9 @@ public class CALVIFENTests : IDisposable
 	[Fact]
 	public void ConvertWithNoStoreOrNothingCheckedOnlyGivesAMessage()
 	{
-		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripButton2_Click", null, EventArgs.Empty)));
+		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripConvert_Click", null, EventArgs.Empty)));
 		LoadStore();
-		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripButton2_Click", null, EventArgs.Empty)));
+		Assert.Equal(new[] { form.Text }, Answering(() => Call("toolStripConvert_Click", null, EventArgs.Empty)));
 	}
 
 	/// <summary>The local Dovecot that tests/run starts (stubs/dovecot).</summary>

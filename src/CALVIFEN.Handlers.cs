@@ -56,7 +56,7 @@ public partial class CALVIFEN
 	private NaviBand naviBandCalendar;
 	private TreeView treeViewCalendar;
 	private NaviBand naviBandFolder;
-	private TreeView treeView1;
+	private TreeView treeViewFolder;
 	private NaviBand naviBandTask;
 	private TreeView treeViewTask;
 	private NaviBand naviBandContact;
@@ -98,7 +98,7 @@ public partial class CALVIFEN
 		InitializeComponent();
 	}
 
-	private TreeView[] Trees => new TreeView[7] { treeViewMails, treeViewCalendar, treeViewContact, treeViewJournal, treeViewNotes, treeViewTask, treeView1 };
+	private TreeView[] Trees => new TreeView[7] { treeViewMails, treeViewCalendar, treeViewContact, treeViewJournal, treeViewNotes, treeViewTask, treeViewFolder };
 
 	/// <summary>
 	/// Clean up any resources being used.
@@ -223,7 +223,7 @@ public partial class CALVIFEN
 			tree.Nodes.Clear();
 		}
 		toolStripStatusL1.Text = "Loading " + fileName;
-		AddFolders(root, treeView1.Nodes, treeViewMails.Nodes);
+		AddFolders(root, treeViewFolder.Nodes, treeViewMails.Nodes);
 		toolStripStatusL1.Text = fileName;
 	}
 
@@ -269,7 +269,7 @@ public partial class CALVIFEN
 
 	private void treeViewCalendar_AfterSelect(object sender, TreeViewEventArgs e) => ShowFolder(e.Node);
 
-	private void treeView1_AfterSelect(object sender, TreeViewEventArgs e) => ShowFolder(e.Node);
+	private void treeViewFolder_AfterSelect(object sender, TreeViewEventArgs e) => ShowFolder(e.Node);
 
 	private void treeViewTask_AfterSelect(object sender, TreeViewEventArgs e) => ShowFolder(e.Node);
 
@@ -294,7 +294,7 @@ public partial class CALVIFEN
 
 	private void treeViewCalendar_AfterCheck(object sender, TreeViewEventArgs e) => CheckSubfolders(e.Node);
 
-	private void treeView1_AfterCheck(object sender, TreeViewEventArgs e) => CheckSubfolders(e.Node);
+	private void treeViewFolder_AfterCheck(object sender, TreeViewEventArgs e) => CheckSubfolders(e.Node);
 
 	private void treeViewTask_AfterCheck(object sender, TreeViewEventArgs e) => CheckSubfolders(e.Node);
 

@@ -127,8 +127,8 @@ public class CALVIFENTests : IDisposable
 	public void LoadingAStoreFillsEachBandsTree()
 	{
 		LoadStore();
-		Assert.Equal(new[] { "Inbox", "Sent Items", "Calendar", "Contacts", "Journal", "Notes", "Tasks" }, Names(Field<TreeView>("treeView1").Nodes));
-		Assert.Equal(new[] { "Projects" }, Names(Node(Field<TreeView>("treeView1"), "Inbox").Nodes));
+		Assert.Equal(new[] { "Inbox", "Sent Items", "Calendar", "Contacts", "Journal", "Notes", "Tasks" }, Names(Field<TreeView>("treeViewFolder").Nodes));
+		Assert.Equal(new[] { "Projects" }, Names(Node(Field<TreeView>("treeViewFolder"), "Inbox").Nodes));
 		Assert.Equal(new[] { "Inbox", "Sent Items" }, Names(Field<TreeView>("treeViewMails").Nodes));
 		Assert.Equal(new[] { "Projects" }, Names(Node(Field<TreeView>("treeViewMails"), "Inbox").Nodes));
 		Assert.Equal(new[] { "Calendar" }, Names(Field<TreeView>("treeViewCalendar").Nodes));
@@ -173,7 +173,7 @@ public class CALVIFENTests : IDisposable
 		string fileName = Path.Combine(folder, "notastore.ost");
 		File.WriteAllText(fileName, "not a store");
 		Assert.Single(Answering(() => Call("LoadStore", fileName)));
-		Assert.Equal(7, Field<TreeView>("treeView1").Nodes.Count);
+		Assert.Equal(7, Field<TreeView>("treeViewFolder").Nodes.Count);
 	}
 
 	[Fact]
@@ -181,7 +181,7 @@ public class CALVIFENTests : IDisposable
 	{
 		LoadStore();
 		Node(Field<TreeView>("treeViewCalendar"), "Calendar").Checked = true;
-		Node(Field<TreeView>("treeView1"), "Calendar").Checked = true;
+		Node(Field<TreeView>("treeViewFolder"), "Calendar").Checked = true;
 		Node(Field<TreeView>("treeViewMails"), "Inbox/Projects").Checked = true;
 		string fileName = Path.Combine(folder, "converted.pst");
 		Assert.Single(Answering(() => Call("ExportFolders", Call("CheckedFolders"), fileName)));

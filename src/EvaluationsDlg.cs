@@ -1,7 +1,3 @@
-using System;
-using System.Data;
-using System.Text;
-
 namespace CALVIFEN
 {
     using System;
